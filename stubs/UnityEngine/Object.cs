@@ -92,7 +92,10 @@ namespace UnityEngine
 
         public void SetActive(bool value) => activeSelf = value;
 
-        public T GetComponent<T>() => components.Where(c => !c.destroyed).OfType<T>().FirstOrDefault();
+        public T GetComponent<T>() => GetComponents<T>().FirstOrDefault();
+
+        /// <summary>Host: the object's live components of type T.</summary>
+        public T[] GetComponents<T>() => components.Where(c => !c.destroyed).OfType<T>().ToArray();
 
         /// <summary>The stand-in keeps no hierarchy, so this looks at the object itself.</summary>
         public T GetComponentInChildren<T>() => GetComponent<T>();
