@@ -42,11 +42,11 @@ public class Enemy : MonoBehaviour
                       
       
             Destroy(collision.gameObject);
-            // Integer division: damage 10 with defence 4 gives 10 / 2 = 5; defence below 2 makes
-            // the divisor 0 and throws.
-            Atributos.currentHealth -= (dadosLilia.damage/ (Atributos.defence / 2));
+            // Integer division: damage 10 with defence 4 gives 10 / 2 = 5; defence below 4 divides
+            // by 1.
+            Atributos.currentHealth -= (dadosLilia.damage/ Mathf.Max(1, Atributos.defence / 2));
             // Recomputed with the same formula only for the text shown.
-            int danoRecebido = dadosLilia.damage / (Atributos.defence / 2);
+            int danoRecebido = dadosLilia.damage / Mathf.Max(1, Atributos.defence / 2);
             // The crit flag is read from the player at hit time, not from the arrow.
             if (dadosLilia.isCritico == true)
             {

@@ -48,8 +48,7 @@ public class PauseGame : MonoBehaviour
     //Caso nao esteja querendo mais jogar, o botão ira carregar a cena Menu Principal
     public void ExitGame()
     {
-        // Time.timeScale is not restored here, so the loaded scene starts with whatever scale was
-        // current.
+        Time.timeScale = 1;
         SceneManager.LoadScene("MenuPrincipal");
     }
 
