@@ -21,6 +21,7 @@ public class Partida
         Engine.Reset();
         Cenas.Registrar();
         Engine.Load("MenuPrincipal");
+        Engine.Frame();
     }
 
     public string Executar(string linha)
@@ -69,9 +70,13 @@ public class Partida
         return Estado();
     }
 
+    /// <summary>Plays n frames; after a scene load, one more, so that the new scene has started before the
+    /// next command, as in Unity before the player can act.</summary>
     static void Quadros(int n)
     {
+        int cargas = Engine.Loads;
         for (int i = 0; i < n && !Engine.QuitRequested; i++) Engine.Frame();
+        if (Engine.Loads != cargas) Engine.Frame();
     }
 
     /// <summary>The scene, the time, Lilia, the visible panels, enemies, items, arrows, floating texts,
