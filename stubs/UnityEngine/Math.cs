@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine (not Unity's code): the vector and number types the scripts use.
+// Stand-in for the Unity engine and TextMesh Pro (not their code): the vector and number types the scripts use.
 using System;
 
 namespace UnityEngine

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine (not Unity's code): objects, components and their copies.
+// Stand-in for the Unity engine and TextMesh Pro (not their code): objects, components and their copies.
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine (not Unity's code): 2D bodies, box colliders and trigger messages.
+// Stand-in for the Unity engine and TextMesh Pro (not their code): 2D bodies, box colliders and trigger messages.
 using System;
 using System.Collections.Generic;
 using System.Linq;
