@@ -8,7 +8,7 @@ using UnityEngine.UI;
 /// <summary>
 /// Builds the game's two scenes from its scripts, wiring their fields as the scenes' inspectors would.
 /// Fase: Lilia at (0, 0); the orc at (6, 0), the skull at (0, -6), the boss at (12, -6); the spawner's
-/// zone from (-3, 6) to (3, 10); the eleven teleporters at (0, 14), (2, 14) ... (20, 14); the silver chest
+/// zone from (-5, 7) to (5, 13); the eleven teleporters at (0, 16), (2, 16) ... (20, 16); the silver chest
 /// at (-4, -3); the wall at x -10; the potion at (20, 20).
 /// </summary>
 public static class Cenas

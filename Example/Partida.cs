@@ -37,8 +37,7 @@ public class Partida
             var botao = Engine.Objects.SelectMany(o => o.GetComponents<MonoBehaviour>())
                 .FirstOrDefault(b => b.GetType().GetMethod(partes[1], BindingFlags.Instance | BindingFlags.Public | BindingFlags.DeclaredOnly, Type.EmptyTypes) != null);
             if (botao == null) return $"nenhum botão {partes[1]} nesta cena\n" + Estado();
-            try { botao.GetType().GetMethod(partes[1], Type.EmptyTypes).Invoke(botao, null); }
-            catch (TargetInvocationException e) { Engine.Errors++; Console.WriteLine($"{e.InnerException.GetType().Name}: {e.InnerException.Message}"); }
+            Engine.Chamar(botao, partes[1]);
             Quadros(1);
         }
         else if (comando == "volume" && partes.Length == 2 && float.TryParse(partes[1], NumberStyles.Float, CultureInfo.InvariantCulture, out var v))
