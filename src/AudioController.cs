@@ -35,11 +35,11 @@ public class AudioController : MonoBehaviour
 
 
     /// <summary>
-    /// With no saved key GetFloat returns 0, so a first run starts muted until a volume is saved.
+    /// With no saved key a first run starts at full volume.
     /// </summary>
     public void LoadValues()
     {
-        float volumeValue = PlayerPrefs.GetFloat("VolumeValue");
+        float volumeValue = PlayerPrefs.GetFloat("VolumeValue", 1f);
         volumeSlider.value = volumeValue;
         AudioListener.volume = volumeValue;
     }

@@ -39,10 +39,9 @@ public class EnemySpawner : MonoBehaviour
         // The check is against 10 directly, not Limite.
         if (collision.tag == "Player" && numInimigosAtuais <= 10)
         {
-            if(Time.time > tempoSpawn)
+            // Only one repeating spawn runs at a time; it starts again when the player comes back.
+            if(Time.time > tempoSpawn && !IsInvoking("Spawn"))
             {
-                // Each pass starts another repeating call, and tempoSpawn moves only 2 seconds, so
-                // spawn rates stack while the player stays.
                 InvokeRepeating("Spawn", espera, tempoRepeticao);
                 tempoSpawn += 2;
             }
@@ -50,11 +49,14 @@ public class EnemySpawner : MonoBehaviour
     }
 
     /// <summary>
-    /// Any collider leaving, not only the player, stops every repeating spawn.
+    /// The player leaving stops the repeating spawn.
     /// </summary>
     private void OnTriggerExit2D(Collider2D collision)
     {
-        CancelInvoke();
+        if (collision.tag == "Player")
+        {
+            CancelInvoke();
+        }
     }
 
     

@@ -7,6 +7,7 @@ public class InimigoDarDano : MonoBehaviour
 
     Entity dadosLilia;
     Entity_Enemies infos;
+    float proximoDano;
 
     void Start()
     {
@@ -17,10 +18,11 @@ public class InimigoDarDano : MonoBehaviour
     {
         infos = gameObject.GetComponent<Enemy>().Atributos;
 
-        if (Vector2.Distance(transform.position, alvo.position) <= 0.5f)
+        if (Vector2.Distance(transform.position, alvo.position) <= 0.5f && Time.time >= proximoDano)
         {
-            // Integer division: damage 10 with defence 6 takes 10/3 = 3 per frame; defence below 4
-            // divides by 1. Damage repeats every frame while within 0.5 units.
+            proximoDano = Time.time + 1f;
+            // Integer division: damage 10 with defence 6 takes 10/3 = 3 per hit; defence below 4
+            // divides by 1. Damage repeats once a second while within 0.5 units.
             dadosLilia.currentHealth = dadosLilia.currentHealth - (infos.damage / Mathf.Max(1, dadosLilia.defence/2));
 
             // When defence is at least the damage, one more point is lost on top of the division.

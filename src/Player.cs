@@ -52,7 +52,7 @@ public class Player : MonoBehaviour
         health.value = entity.currentHealth;
 
         //Se a vida do personagem for menor ou igual a 0, player morre
-        if (entity.currentHealth <= 0)
+        if (entity.currentHealth <= 0 && isAlive)
         {
             isAlive = false;
             PlayerController.gameObject.GetComponent<Animator>().SetTrigger("isDead");
@@ -64,7 +64,7 @@ public class Player : MonoBehaviour
             //Se o player morreu, inicia a tela de mortee executa o metodo TelaMorte depois de 1 segundo atraves do Invoke
             Invoke("TelaMorte", 1f);
         }
-        else
+        else if (entity.currentHealth > 0)
         {
             isAlive = true;
         }

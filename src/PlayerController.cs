@@ -365,8 +365,8 @@ public class PlayerController : MonoBehaviour {
 
             }
 
-            // The centre arrow spawns at the player's own position, not at firePosition.
-            Instantiate(flecha, transform.position, firePosition.rotation);
+            // The centre arrow spawns at firePosition, between its side arrows.
+            Instantiate(flecha, firePosition.position, firePosition.rotation);
 
             // With velocidadeFlechas 10 and qtdFlechas 3, the speed set before each volley is 10,
             // 9.55 and 9.1.

@@ -69,10 +69,11 @@ public class JogoTests
         Cmd("wait 60");
         Assert.InRange(zumbi.transform.position.x, 0.3f, 0.4f);
         Assert.True(zumbi.GetComponent<Animator>().GetBool("attack"));
-        int vida = Dados.currentHealth;
-        Assert.True(vida < 1000);
+        Assert.Equal(998, Dados.currentHealth);
         Cmd("wait 1");
-        Assert.Equal(vida - 2, Dados.currentHealth);
+        Assert.Equal(998, Dados.currentHealth);
+        Cmd("wait 50");
+        Assert.Equal(996, Dados.currentHealth);
     }
 
     [Fact]
@@ -113,7 +114,12 @@ public class JogoTests
         Fase();
         Dados.maxHealth = Dados.currentHealth = 1000000;
         var spawner = Objeto("Spawner").GetComponent<EnemySpawner>();
+        spawner.tempoRepeticao = 1;
         Posicionar(0, 10);
+        Cmd("wait 280");
+        Cmd("Fire1");
+        Cmd("wait 181");
+        Assert.Equal(4, Todos("Zombie(Clone)").Count);
         Cmd("wait 1000");
         Assert.True(spawner.acabouInimigo);
         Assert.False(spawner);
@@ -236,6 +242,9 @@ public class JogoTests
     public void J14_VolumeSalvoVoltaNoProximoInicio()
     {
         Menu();
+        System.IO.File.Delete(PlayerPrefs.path);
+        Menu();
+        Assert.Equal((1f, 1f), (Objeto("Slider Volume").GetComponent<Slider>().value, AudioListener.volume));
         Cmd("volume 0.3");
         Assert.Equal(0.3f, Objeto("Audio").GetComponent<AudioSource>().volume);
         Cmd("click ExitOpcoes");
@@ -263,6 +272,7 @@ public class JogoTests
     {
         Fase();
         Posicionar(-8, 0);
+        Cmd("wait 1");
         Cmd("A+Fire1");
         Cmd("wait 5");
         Assert.Single(Flechas);

@@ -90,14 +90,13 @@ public class RegrasTests
         var atacante = Zumbi(0, 0).GetComponent<Enemy>();
         atacante.Atributos.damage = 10;
         Dados.defence = 6;
-        Cmd("wait 1");
         int vida = Dados.currentHealth;
         Cmd("wait 1");
         Assert.Equal(vida - 3, Dados.currentHealth);
         atacante.Atributos.damage = 2;
         Dados.defence = 4;
         vida = Dados.currentHealth;
-        Cmd("wait 1");
+        Cmd("wait 51");
         Assert.Equal(vida - 2, Dados.currentHealth);
     }
 

@@ -148,6 +148,8 @@ namespace UnityEngine
         public void InvokeRepeating(string methodName, float time, float repeatRate) => Engine.Agendar(this, methodName, time, repeatRate);
 
         public void CancelInvoke() => Engine.Cancelar(this);
+
+        public bool IsInvoking(string methodName) => Engine.Agendado(this, methodName);
     }
 
     public class Transform : Component
