@@ -116,9 +116,7 @@ public class JogoTests
         var spawner = Objeto("Spawner").GetComponent<EnemySpawner>();
         spawner.tempoRepeticao = 1;
         Posicionar(0, 10);
-        Cmd("wait 280");
-        Cmd("Fire1");
-        Cmd("wait 181");
+        Cmd("wait 462");
         Assert.Equal(4, Todos("Zombie(Clone)").Count);
         Cmd("wait 1000");
         Assert.True(spawner.acabouInimigo);
