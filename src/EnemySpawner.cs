@@ -36,8 +36,7 @@ public class EnemySpawner : MonoBehaviour
 
     private void OnTriggerStay2D(Collider2D collision)
     {
-        // The check is against 10 directly, not Limite.
-        if (collision.tag == "Player" && numInimigosAtuais <= 10)
+        if (collision.tag == "Player" && numInimigosAtuais <= Limite)
         {
             // Only one repeating spawn runs at a time; it starts again when the player comes back.
             if(Time.time > tempoSpawn && !IsInvoking("Spawn"))
