@@ -301,7 +301,7 @@ public class PlayerController : MonoBehaviour {
 
 //----------------------------------------------------------------------FUNÇÕES DE ATAQUE--------------------- 
 
-    void Attack(Flechas_RigidBody teste, GameObject flecha, string direcao)
+    void Attack(Flechas_RigidBody velocidade, GameObject flecha, string direcao)
     {
 
         // Attack fires qtdFlechas volleys. Each volley has flechasLaterais pairs of side arrows
@@ -333,7 +333,7 @@ public class PlayerController : MonoBehaviour {
 
         // The speed is written onto the Flechas_RigidBody passed in, lowered per volley, and
         // restored at the end so the next call starts from velocidadeFlechas.
-        teste.velocidadeProjetil = dadosLilia.velocidadeFlechas;
+        velocidade.velocidadeProjetil = dadosLilia.velocidadeFlechas;
 
         // A qtdFlechas of zero or less spawns nothing. A flechasLaterais of zero gives only the
         // centre arrow in each volley.
@@ -370,7 +370,7 @@ public class PlayerController : MonoBehaviour {
 
             // With velocidadeFlechas 10 and qtdFlechas 3, the speed set before each volley is 10,
             // 9.55 and 9.1.
-            teste.velocidadeProjetil -= 0.45f;
+            velocidade.velocidadeProjetil -= 0.45f;
 
             // The offset resets so the next volley starts its pairs at the first step again.
             if (direcao == "horizontal" || direcao == "vertical")     //Horizontal e Vertical auemntam de 0.1 em 0.1 (por isso 0.1f)
@@ -385,7 +385,7 @@ public class PlayerController : MonoBehaviour {
 
         }
 
-        teste.velocidadeProjetil = dadosLilia.velocidadeFlechas;
+        velocidade.velocidadeProjetil = dadosLilia.velocidadeFlechas;
         lateral = 0f;
 
     }
