@@ -13,13 +13,13 @@ public class CamposDeTextoTests
     }
 
     [Fact]
-    public void J18_CampoDeDigitosSoAceitaDigitos()
+    public void CampoDeDigitosSoAceitaDigitos()
     {
         Assert.Equal("123", Digitar(new TMP_DigitValidator(), "1a2-3"));
     }
 
     [Fact]
-    public void J19_CampoDeTelefoneFormataEParaEm14()
+    public void CampoDeTelefoneFormataEParaEm14()
     {
         Assert.Equal("(555) 123-4567", Digitar(new TMP_PhoneNumberValidator(), "5551234567"));
         Assert.Equal("(555) 123-4567", Digitar(new TMP_PhoneNumberValidator(), "555x12345678"));

@@ -8,7 +8,7 @@ using static Jogo;
 public class JogoTests
 {
     [Fact]
-    public void J1_AndaNaVelocidadeEmOitoDirecoes()
+    public void AndaNaVelocidadeEmOitoDirecoes()
     {
         Fase();
         Cmd("D 51");
@@ -19,7 +19,7 @@ public class JogoTests
     }
 
     [Fact]
-    public void J2_AtiraParaOndeOlha()
+    public void AtiraParaOndeOlha()
     {
         Fase();
         Cmd("Fire1");
@@ -34,7 +34,7 @@ public class JogoTests
     }
 
     [Fact]
-    public void J3_Upgrade8XAtiraOitoDirecoes()
+    public void Upgrade8XAtiraOitoDirecoes()
     {
         Fase();
         Dados.upgrade8X = true;
@@ -44,7 +44,7 @@ public class JogoTests
     }
 
     [Fact]
-    public void J4_FlechaTiraVidaDoInimigoEMostraTexto()
+    public void FlechaTiraVidaDoInimigoEMostraTexto()
     {
         Fase();
         Dados.critical = 0;
@@ -62,7 +62,7 @@ public class JogoTests
     }
 
     [Fact]
-    public void J5_InimigoPerseguePáraEAtaca()
+    public void InimigoPerseguePáraEAtaca()
     {
         Fase();
         var zumbi = Zumbi(1, 0);
@@ -77,7 +77,7 @@ public class JogoTests
     }
 
     [Fact]
-    public void J6_MorteParaOsControlesEMostraOPainel()
+    public void MorteParaOsControlesEMostraOPainel()
     {
         Fase();
         Dados.currentHealth = 0;
@@ -93,7 +93,7 @@ public class JogoTests
     }
 
     [Fact]
-    public void J7_InimigoMortoSolta_ETodaATabelaComChance100()
+    public void InimigoMortoSolta_ETodaATabelaComChance100()
     {
         Fase();
         Dados.currentHealth = 500;
@@ -109,7 +109,7 @@ public class JogoTests
     }
 
     [Fact]
-    public void J8_OndaDeInimigosDeixaBau()
+    public void OndaDeInimigosDeixaBau()
     {
         Fase();
         Dados.maxHealth = Dados.currentHealth = 1000000;
@@ -129,7 +129,7 @@ public class JogoTests
     }
 
     [Fact]
-    public void J9_BauDouradoUmRaroEPrateadoSempreOSeu()
+    public void BauDouradoUmRaroEPrateadoSempreOSeu()
     {
         Fase();
         var dourado = Objeto("Spawner").GetComponent<EnemySpawner>().bau.GetComponent<BAU_DOURADO>();
@@ -146,7 +146,7 @@ public class JogoTests
     }
 
     [Fact]
-    public void J10_PegarItensAplicaCadaUm()
+    public void PegarItensAplicaCadaUm()
     {
         Fase();
         Dados.currentHealth = 500;
@@ -167,7 +167,7 @@ public class JogoTests
     }
 
     [Fact]
-    public void J11_TeleporteSoDepoisDaOnda()
+    public void TeleporteSoDepoisDaOnda()
     {
         Fase();
         Posicionar(0, 14.8f);
@@ -181,7 +181,7 @@ public class JogoTests
     }
 
     [Fact]
-    public void J12_MenuPrincipal()
+    public void MenuPrincipalAbrePaineisIniciaESai()
     {
         Menu();
         Cmd("click OptionButton");
@@ -204,7 +204,7 @@ public class JogoTests
     }
 
     [Fact]
-    public void J13_PausaRetomaOpcoesESai()
+    public void PausaRetomaOpcoesESai()
     {
         Fase();
         Cmd("volume 0.7");
@@ -237,7 +237,7 @@ public class JogoTests
     }
 
     [Fact]
-    public void J14_VolumeSalvoVoltaNoProximoInicio()
+    public void VolumeSalvoVoltaNoProximoInicio()
     {
         Menu();
         System.IO.File.Delete(PlayerPrefs.path);
@@ -254,7 +254,7 @@ public class JogoTests
     }
 
     [Fact]
-    public void J15_CameraEMiraSeguemLilia()
+    public void CameraEMiraSeguemLilia()
     {
         Fase();
         Cmd("D+W 20");
@@ -266,7 +266,7 @@ public class JogoTests
     }
 
     [Fact]
-    public void J16_ParedeTiraFlechas()
+    public void ParedeTiraFlechas()
     {
         Fase();
         Posicionar(-8, 0);
@@ -279,7 +279,7 @@ public class JogoTests
     }
 
     [Fact]
-    public void J17_PocaoSomeComLilia()
+    public void PocaoSomeComLilia()
     {
         Fase();
         Posicionar(20, 19.4f);

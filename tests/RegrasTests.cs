@@ -143,7 +143,7 @@ public class RegrasTests
         Objeto("Spawner").GetComponent<EnemySpawner>().acabouInimigo = true;
         var pontos = new[] { (-193.99f, 57.21f), (-193.1301f, 91.85696f), (-193.7f, 62.49f), (-164.27f, 62.65f), (-156.29f, 27.25f),
             (-156.53f, 61.71f), (-133.35f, 63.22f), (-122.27f, 102.1f), (-125.1016f, 62.13604f), (-99.71f, 63.38f), (-92.26f, 25.38f) };
-        for (int i = 0; i < 11; i++)
+        for (int i = 0; i < pontos.Length; i++)
         {
             Posicionar(2 * i, 16);
             Cmd("wait 1");
