@@ -78,9 +78,9 @@ namespace UnityEngine
                 for (int j = i + 1; j < cs.Count; j++)
                 {
                     Collider2D a = cs[i], b = cs[j];
-                    Bounds x = a.bounds, y = b.bounds;
+                    Bounds caixaA = a.bounds, caixaB = b.bounds;
                     if (a.gameObject != b.gameObject && (a.isTrigger || b.isTrigger)
-                        && x.min.x < y.max.x && y.min.x < x.max.x && x.min.y < y.max.y && y.min.y < x.max.y)
+                        && caixaA.min.x < caixaB.max.x && caixaB.min.x < caixaA.max.x && caixaA.min.y < caixaB.max.y && caixaB.min.y < caixaA.max.y)
                         agora.Add((a, b));
                 }
             var antes = pares;
