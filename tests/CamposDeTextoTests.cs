@@ -1,27 +1,21 @@
-using TMPro;
 using Xunit;
+using static Jogo;
 
+/// <summary>The text fields, typed into through the start's command, as the validators are called by the field.</summary>
 public class CamposDeTextoTests
 {
-    // Feeds characters as a text field with a custom validator does: the validator inserts them.
-    static string Digitar(TMP_InputValidator validador, string entrada)
-    {
-        string texto = "";
-        int pos = 0;
-        foreach (char ch in entrada) validador.Validate(ref texto, ref pos, ch);
-        return texto;
-    }
-
     [Fact]
     public void CampoDeDigitosSoAceitaDigitos()
     {
-        Assert.Equal("123", Digitar(new TMP_DigitValidator(), "1a2-3"));
+        Menu();
+        Assert.StartsWith("campo: 123\n", Cmd("type digits 1a2-3"));
     }
 
     [Fact]
     public void CampoDeTelefoneFormataEParaEm14()
     {
-        Assert.Equal("(555) 123-4567", Digitar(new TMP_PhoneNumberValidator(), "5551234567"));
-        Assert.Equal("(555) 123-4567", Digitar(new TMP_PhoneNumberValidator(), "555x12345678"));
+        Menu();
+        Assert.StartsWith("campo: (555) 123-4567\n", Cmd("type phone 5551234567"));
+        Assert.StartsWith("campo: (555) 123-4567\n", Cmd("type phone 555x12345678"));
     }
 }

@@ -23,7 +23,7 @@ static class Jogo
         Cmd("click StartButton");
     }
 
-    public static void Cmd(string linha) => partida.Executar(linha);
+    public static string Cmd(string linha) => partida.Executar(linha);
 
     public static GameObject Lilia => GameObject.FindWithTag("Player");
     public static Entity Dados => Lilia.GetComponent<Player>().entity;
